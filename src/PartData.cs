@@ -161,6 +161,7 @@ public class PartData : MonoBehaviour
 		parts.GetComponent<Parts> ().updatePlayerMoney ();
 		updateData ();
 		parts.GetComponent<Parts> ().updateButtons ();
+        cars.updateCar();
 	}
 
 	private void updateData()

@@ -46,6 +46,7 @@ public class TestDriveButton : MonoBehaviour
 			loadingVideo = false;
 			text.text = "Test Drive\nfor one\nvideo"; 
             PlayerPrefs.SetInt ("TestDrive", 43);
+            PlayerPrefs.SetString ("TestCar", PlayerValues.getValue ("CURRENTCAR"));
             SceneManager.LoadScene("City");
         }
 		else if (loadingVideo) 
