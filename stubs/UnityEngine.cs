@@ -126,11 +126,6 @@ namespace UnityEngine
 			this.y = y;
 			this.z = z;
 		}
-
-		public override string ToString ()
-		{
-			return string.Format ("({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
 	}
 
 	public struct Quaternion
