@@ -51,6 +51,13 @@ public class MultVid : MonoBehaviour
 		}
 	}
 
+	// The ad goes with the scene.
+	void OnDestroy ()
+	{
+		if (interstitial != null)
+			interstitial.Destroy ();
+	}
+
 	public void PushMult()
 	{
 		RequestInterstitial ();
@@ -68,6 +75,10 @@ public class MultVid : MonoBehaviour
 		#else
 		string adUnitId = "unexpected_platform";
 		#endif
+
+		// Destroy the previous ad before a new one takes its place.
+		if (this.interstitial != null)
+			this.interstitial.Destroy ();
 
 		// Initialize an InterstitialAd.
 		this.interstitial = new InterstitialAd(adUnitId);

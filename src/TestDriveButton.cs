@@ -57,6 +57,13 @@ public class TestDriveButton : MonoBehaviour
 		}
 	}
 
+	// The ad goes with the scene.
+	void OnDestroy ()
+	{
+		if (interstitial != null)
+			interstitial.Destroy ();
+	}
+
 	public void PushMult()
 	{
 		RequestInterstitial ();
@@ -74,6 +81,10 @@ public class TestDriveButton : MonoBehaviour
 		#else
 		string adUnitId = "unexpected_platform";
 		#endif
+
+		// Destroy the previous ad before a new one takes its place.
+		if (this.interstitial != null)
+			this.interstitial.Destroy ();
 
 		// Initialize an InterstitialAd.
 		this.interstitial = new InterstitialAd(adUnitId);

@@ -11,6 +11,12 @@ public class ToMenuAd : MonoBehaviour
 		RequestInterstitial ();	
 	}
 
+	// The ad goes with the scene.
+	void OnDestroy ()
+	{
+		interstitial.Destroy ();
+	}
+
 	public void OnMenuExit()
 	{
 		if (interstitial.IsLoaded()) 

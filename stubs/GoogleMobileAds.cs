@@ -55,5 +55,16 @@ namespace GoogleMobileAds.Api
 			OnAdOpening?.Invoke (this, EventArgs.Empty);
 			OnAdClosed?.Invoke (this, EventArgs.Empty);
 		}
+
+		// Releases the ad: it no longer shows or calls its handlers.
+		public void Destroy ()
+		{
+			loaded = false;
+			OnAdLoaded = null;
+			OnAdFailedToLoad = null;
+			OnAdOpening = null;
+			OnAdClosed = null;
+			OnAdLeavingApplication = null;
+		}
 	}
 }

@@ -209,9 +209,12 @@ namespace UnityEngine
 		public static string sceneName;
 		internal static string nextScene;
 
-		// The old scene's objects go; the new one is built, then its active objects are woken.
+		// The old scene's objects go, each woken one told OnDestroy; the new one is built, then its
+		// active objects are woken.
 		public static void load (string name)
 		{
+			foreach (Component component in objects.SelectMany (o => o.components).Where (c => c.awoken).ToList ())
+				send (component, "OnDestroy");
 			sceneName = name;
 			nextScene = null;
 			objects.Clear ();
