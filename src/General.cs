@@ -39,25 +39,25 @@ public class General : MonoBehaviour
 			//0 - accelerometer, 1 - buttons, 2 - wheel
 			if (PlayerPrefs.GetInt ("controls") == 0) 
 			{
-				RCC_Settings.Instance.useAccelerometerForSteering = (true);
-				RCC_Settings.Instance.useSteeringWheelForSteering = (false);
+				RCC_Settings.Instance.useAccelerometerForSteering = true;
+				RCC_Settings.Instance.useSteeringWheelForSteering = false;
 			} 
 			else if (PlayerPrefs.GetInt ("controls") == 1) 
 			{
-				RCC_Settings.Instance.useAccelerometerForSteering = (false);
-				RCC_Settings.Instance.useSteeringWheelForSteering = (false);
+				RCC_Settings.Instance.useAccelerometerForSteering = false;
+				RCC_Settings.Instance.useSteeringWheelForSteering = false;
 			} 
 			else 
 			{
-				RCC_Settings.Instance.useAccelerometerForSteering = (false);
-				RCC_Settings.Instance.useSteeringWheelForSteering = (true);	
+				RCC_Settings.Instance.useAccelerometerForSteering = false;
+				RCC_Settings.Instance.useSteeringWheelForSteering = true;	
 			}
 		} 
 		else 
 		{
 			PlayerPrefs.SetInt ("controls", 0);
-			RCC_Settings.Instance.useAccelerometerForSteering = (true);
-			RCC_Settings.Instance.useSteeringWheelForSteering = (false);
+			RCC_Settings.Instance.useAccelerometerForSteering = true;
+			RCC_Settings.Instance.useSteeringWheelForSteering = false;
 		}
 
 		//gear mode
@@ -66,17 +66,17 @@ public class General : MonoBehaviour
 			//automatic or manual
 			if (PlayerPrefs.GetInt ("gearbox") == 0) 
 			{
-				RCC_Settings.Instance.useAutomaticGear = (true);
+				RCC_Settings.Instance.useAutomaticGear = true;
 			} 
 			else 
 			{
-				RCC_Settings.Instance.useAutomaticGear = (false);
+				RCC_Settings.Instance.useAutomaticGear = false;
 			}
 		} 
 		else 
 		{
 			PlayerPrefs.SetInt ("gearbox", 0);
-			RCC_Settings.Instance.useAutomaticGear = (true);
+			RCC_Settings.Instance.useAutomaticGear = true;
 		}
 		cars.carPlacer ();
 		// Each garage start resets the race payout multiplier to 1, so a doubled reward lasts one

@@ -135,8 +135,8 @@ public class Options : MonoBehaviour {
 
 	public void useAccelerometer()
 	{
-		RCC_Settings.Instance.useAccelerometerForSteering = (true);
-		RCC_Settings.Instance.useSteeringWheelForSteering = (false);
+		RCC_Settings.Instance.useAccelerometerForSteering = true;
+		RCC_Settings.Instance.useSteeringWheelForSteering = false;
 		cheatCodeString += 'a';
 		PlayerPrefs.SetInt ("controls", 0);
 		updateControls ();
@@ -144,8 +144,8 @@ public class Options : MonoBehaviour {
 
 	public void useSteeringWheel()
 	{
-		RCC_Settings.Instance.useAccelerometerForSteering = (false);
-		RCC_Settings.Instance.useSteeringWheelForSteering = (true);
+		RCC_Settings.Instance.useAccelerometerForSteering = false;
+		RCC_Settings.Instance.useSteeringWheelForSteering = true;
 		cheatCodeString += 'c';
 		PlayerPrefs.SetInt ("controls", 2);
 		updateControls ();
@@ -153,8 +153,8 @@ public class Options : MonoBehaviour {
 
 	public void useButtons()
 	{
-		RCC_Settings.Instance.useAccelerometerForSteering = (false);
-		RCC_Settings.Instance.useSteeringWheelForSteering = (false);
+		RCC_Settings.Instance.useAccelerometerForSteering = false;
+		RCC_Settings.Instance.useSteeringWheelForSteering = false;
 		cheatCodeString += 'b';
 		PlayerPrefs.SetInt ("controls", 1);
 		updateControls ();
@@ -162,7 +162,7 @@ public class Options : MonoBehaviour {
 
 	public void useAutomatic()
 	{
-		RCC_Settings.Instance.useAutomaticGear = (true);
+		RCC_Settings.Instance.useAutomaticGear = true;
 		cheatCodeString += 'd';
 		PlayerPrefs.SetInt ("gearbox", 0);
 		updateGearbox ();
@@ -170,7 +170,7 @@ public class Options : MonoBehaviour {
 
 	public void useManual()
 	{
-		RCC_Settings.Instance.useAutomaticGear = (false);
+		RCC_Settings.Instance.useAutomaticGear = false;
 		cheatCodeString += 'e';
 		PlayerPrefs.SetInt ("gearbox", 1);
 		updateGearbox ();
