@@ -10,9 +10,8 @@ public class General : MonoBehaviour
 
 	void CreateSaveFile()
 	{
-		string[] a = cars.carNames;
-		foreach (string str in a) 
-			PlayerValues.addCarData (str);
+		foreach (string carName in cars.carNames) 
+			PlayerValues.addCarData (carName);
 	}
 
 	void Start ()

@@ -112,8 +112,8 @@ public class PartData : MonoBehaviour
 
 	private void updateStageText()
 	{
-		string[] a = new string[]{"STOCK", "STREET", "RACING", "PRO"};
-		stageText.GetComponent<Text> ().text = a [selectedStage];
+		string[] stageNames = new string[]{"STOCK", "STREET", "RACING", "PRO"};
+		stageText.GetComponent<Text> ().text = stageNames [selectedStage];
 	}
 
 	private void bought()
@@ -138,8 +138,7 @@ public class PartData : MonoBehaviour
 
 	private void changeTextInButton(GameObject button, string text)
 	{
-		Transform trans = button.transform;
-		foreach (Transform child in trans) 
+		foreach (Transform child in button.transform) 
 		{
 			if (child.name == "Price") 
 			{
