@@ -107,36 +107,36 @@ public class PlayerValues
 
     public static string getValue(string key)
 	{
-		string newkey = string.Empty;
-		for (int i = 0, endI = key.Length; i < endI; i++) 
+		string storedKey = string.Empty;
+		for (int i = 0; i < key.Length; i++) 
 		{
 			// Only characters in codeMap can appear in a key; lowercase letters or spaces throw
 			// KeyNotFoundException.
-			newkey = newkey + codeMap[key[i]];
+			storedKey = storedKey + codeMap[key[i]];
 		}
 		// A missing key returns an empty string, so the result is empty.
-		string val1 = PlayerPrefs.GetString(newkey);
+		string storedValue = PlayerPrefs.GetString(storedKey);
 		string result = string.Empty;
-		for (int i = 0, endI = val1.Length; i < endI; i++) 
+		for (int i = 0; i < storedValue.Length; i++) 
 		{
-			result = result + decodeMap[val1[i]];
+			result = result + decodeMap[storedValue[i]];
 		}
 		return result;
 	}
 
     public static void setValue(string key, string val)
     {
-        string keyVal = string.Empty;
-        for (int i = 0, endI = key.Length; i < endI; i++)
+        string storedKey = string.Empty;
+        for (int i = 0; i < key.Length; i++)
         {
-            keyVal += codeMap[key[i]];
+            storedKey += codeMap[key[i]];
         }
-        string val1 = string.Empty;
-        for (int i = 0, endI = val.Length; i < endI; i++)
+        string storedValue = string.Empty;
+        for (int i = 0; i < val.Length; i++)
         {
-            val1 += codeMap[val[i]];
+            storedValue += codeMap[val[i]];
         }
-        PlayerPrefs.SetString(keyVal, val1);
+        PlayerPrefs.SetString(storedKey, storedValue);
     }
 
     //Control of parts
