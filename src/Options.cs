@@ -29,19 +29,19 @@ public class Options : MonoBehaviour {
 	/// Each options button appends one letter, so this sequence is matched against the last seven
 	/// presses.
 	/// </summary>
-	private string giveMeTenKilo = "adbceba";
+	private string cheatSequence = "adbceba";
 
 	private void checkCheat()
 	{
 		bool isCheat = true;
-		if (cheatCodeString.Length >= giveMeTenKilo.Length) 
+		if (cheatCodeString.Length >= cheatSequence.Length) 
 		{
-			// j starts where the last giveMeTenKilo.Length letters of cheatCodeString begin, e.g.
+			// j starts where the last cheatSequence.Length letters of cheatCodeString begin, e.g.
 			// 9 presses give j = 2.
-			for (int i = 0, j = cheatCodeString.Length - giveMeTenKilo.Length; i < giveMeTenKilo.Length; i++, j++) 
+			for (int i = 0, j = cheatCodeString.Length - cheatSequence.Length; i < cheatSequence.Length; i++, j++) 
 			{
 				if (isCheat)
-					isCheat = (giveMeTenKilo[i] == cheatCodeString[j]);
+					isCheat = (cheatSequence[i] == cheatCodeString[j]);
 			}
 		} 
 		else 
